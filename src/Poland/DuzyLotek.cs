@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+
+namespace Update.AutoUpdate.Lotteries.Poland
+{
+    /// <summary>
+    /// POSTs a month query to the Lotto page and reads the six main Lotto numbers for the draw
+    /// date.
+    /// </summary>
+    public class DuzyLotek : AutoUpdateBase
+    {
+        #region AutoUpdateBase Members
+
+        public override string CreateWebAddress(DateTime drawingDateTime)
+        {
+            SleepRandom();
+
+            ContentType = "application/x-www-form-urlencoded";
+            ContentEncoding = "gzip";
+            Referer = "https://lotto-centrum.com/lotto/wyniki";
+            Host = "lotto-centrum.com";
+            Accept = "text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
+
+            PostData = string.Format("tryb={0}&rokmiesiac={1}", "1", drawingDateTime.ToString("yyyy-MM"));
+
+            return "https://lotto-centrum.com/lotto/wyniki";
+        }
+
+        public override void ParseDrawingNumbers()
+        {
+            string date = CurrentDrawingDateTime.ToString("dd.MM.yyyy");
+            string search = "wyniki_lotto(" + date + ")";
+            string drawResults = string.Empty;
+            try
+            {
+                // LastIndexOf returns -1 when the date is absent, so Substring throws and the
+                // error is reported.
+                drawResults = this.WebSiteContent.Substring(this.WebSiteContent.LastIndexOf(search));
+            }
+            catch (Exception e)
+            {
+                throw new ApplicationException("Cannot update draw result: " + CurrentDrawingDateTime.ToString("yyyy-MM-dd"), e);
+            }
+
+            // "Lotto<" matches the plain Lotto heading, which keeps the search on the main Lotto
+            // list.
+            drawResults = drawResults.Substring(drawResults.IndexOf("Lotto<"));
+            drawResults = drawResults.Substring(drawResults.IndexOf("<li>"));
+            string[] nums = drawResults.Substring(0, drawResults.IndexOf("</ul>")).Split(new string[] { "<li>" }, StringSplitOptions.RemoveEmptyEntries);
+
+            List<int> ln = new List<int>();
+
+            string temp = string.Empty;
+
+            // Exactly six pieces are read; int.Parse throws on any piece that is not a bare
+            // number.
+            for (int i = 0; i <= 5; i++)
+            {
+                temp = nums[i];
+                ln.Add(int.Parse(temp.Trim()));
+            }
+
+            // Sorted ascending before storing.
+            ln.Sort();
+
+            this.CurrentNumbers.AddRange(ln);
+
+            if (this.CurrentNumbers.Count != 6)
+                throw new ApplicationException("Poland, Lotto: Bad main numbers");
+        }
+
+        #endregion
+    }
+}

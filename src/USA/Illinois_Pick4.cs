@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+
+namespace Update.AutoUpdate.Lotteries.USA
+{
+    /// <summary>
+    /// Scrapes the Illinois results page for one Pick 4 draw, choosing the midday or evening block
+    /// by the draw hour.
+    /// </summary>
+    public class Illinois_Pick4 : AutoUpdateBase
+    {
+        public override string CreateWebAddress(DateTime drawingDateTime)
+        {
+            int m = drawingDateTime.Month;
+            int d = drawingDateTime.Day;
+            int y = drawingDateTime.Year;
+
+            // The start and end dates are the same day, so the range query returns just that day's
+            // draws.
+            return string.Format("http://www.illinoislottery.com/subsections/NumDisplay.asp?gamebutton=P4&datebutton=RANGE&startMonth={0}&startDate={1}&startYear={2}&endMonth={3}&endDate={4}&endYear={5}&Submit2=Submit",
+                m, d, y, m, d, y);
+        }
+
+        /// <summary>
+        /// Counts '-' characters; a Pick 4 result line such as "1-2-3-4" has exactly three.
+        /// </summary>
+        private int GetHypensCount(string s)
+        {
+            int hypens = 0;
+
+            foreach (char item in s)
+            {
+                if (item == '-')
+                {
+                    hypens++;
+                }
+            }
+
+            return hypens;
+        }
+
+        public override void ParseDrawingNumbers()
+        {
+            bool isMiddle = false;
+
+            // Hour 12 selects the midday block; any other hour is treated as the evening draw.
+            if (CurrentDrawingDateTime.Hour == 12)
+            {
+                foreach (string line in this.WebSiteContentLines)
+                {
+                    if (line.Contains("Midday Pick"))
+                    {
+                        isMiddle = true;
+                    }
+                    else if (isMiddle && line.Contains("#000000") && GetHypensCount(line) == 3)
+                    {
+                        ParseNumberFromLine(line);
+                        // Stops at the first matching line, so only one draw's digits are added.
+                        return;
+                    }
+                }
+            }
+            else
+            {
+                foreach (string line in this.WebSiteContentLines)
+                {
+                    if (line.Contains("Evening Pick"))
+                    {
+                        isMiddle = true;
+                    }
+                    else if (isMiddle && line.Contains("#000000") && GetHypensCount(line) == 3)
+                    {
+                        ParseNumberFromLine(line);
+                        return;
+                    }
+                }
+            }
+
+            // Reached when no matching header and result line are found, for example on a changed
+            // or empty page.
+            throw new ApplicationException("Incorrect page to parse.");
+        }
+
+        private void ParseNumberFromLine(string line)
+        {
+            // Drops everything up to the first '>' so that only the digits after the opening tag
+            // remain.
+            line = line.Substring(line.IndexOf(">") + 1);
+            line = line.Replace("<br>", "").Trim();
+
+            // For example, "1-2-3-4" becomes four entries; int.Parse throws if any part is not
+            // numeric.
+            string[] numbers = line.Split(new char[] { '-' });
+
+            foreach (string number in numbers)
+            {
+                this.CurrentNumbers.Add(int.Parse(number));
+            }
+        }
+    }
+}
