@@ -111,6 +111,18 @@ def state_nj():
         d.when.strftime("%m/%d/%Y"), " ".join(map(str, d.main))) for d in draws("cash5")) + "</table>\n"
 
 
+def lottonumbers(game, year):
+    """A year of one game's results, newest first: each row's date, main balls and bonus balls."""
+    def day(when):
+        suffix = "th" if when.day in (11, 12, 13) else {1: "st", 2: "nd", 3: "rd"}.get(when.day % 10, "th")
+        return when.strftime("%A ") + str(when.day) + suffix + when.strftime(" %B %Y")
+    return "<table><thead><tr><th>Draw Date</th><th>Winning Numbers</th></tr></thead>\n<tbody>\n" + "".join(
+        '<tr><td class="noBefore colour"><a class="date-row">%s</a></td><td><ul class="balls">%s%s</ul></td></tr>\n' % (
+            day(d.when), "".join('<li class="ball main">%d</li>' % n for n in d.main),
+            "".join('<li class="ball bonus-ball">%d</li>' % n for n in d.bonus))
+        for d in reversed(draws(game)) if d.when.year == int(year)) + "</tbody></table>\n"
+
+
 def render(host, path, query, form):
     parts = path.split("/")
     if host == "lotto-centrum.com" and parts[2:] == ["wyniki"]:
@@ -129,6 +141,8 @@ def render(host, path, query, form):
         return illinoislottery(query)
     if host == "www.state.nj.us" and path == "/lottery/games/1-4_jersey_cash5.shtml":
         return state_nj()
+    if host == "uk.lottonumbers.com" and parts[2] == "results":
+        return lottonumbers(parts[1], parts[3])
     return None
 
 

@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Example;
 using Update.AutoUpdate;
+using Update.AutoUpdate.Lotteries.Ireland;
 using Xunit;
 
 // The tests of the lottery classes share the stand-in's one draws file.
@@ -118,6 +120,56 @@ namespace Update.Tests
 
             Assert.Equal("21 22 23 24 25 26 27 28 29 30 31 32 33 34 35 36 37 38 39 70", Program.Draw(update, new DateTime(2026, 12, 12, 20, 0, 0)));
             Assert.Equal("1 2 3 4 5 6 7 8 9 10 11 12 13 14 15 16 17 18 19 20", Program.Draw(update, new DateTime(2026, 12, 12, 12, 0, 0)));
+        }
+
+        [Theory]
+        [InlineData("Australia.MondayLotto", "australia-monday-lotto 1 20:00 2,9,17,23,31,40 5,8|australia-monday-lotto 400 20:00 1,12,19,28,33,37 3,6", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Australia.OzLotto", "oz-lotto 1 20:00 2,9,17,23,31,40,44 5,8,1|oz-lotto 400 20:00 1,12,19,28,33,37,45 3,6,2", "2 9 17 23 31 40 44 + 5; 1 12 19 28 33 37 45 + 3")]
+        [InlineData("Australia.PowerballLotto", "australia-powerball 1 20:00 2,9,17,23,31,40,44 5|australia-powerball 400 20:00 1,12,19,28,33,37,45 3", "2 9 17 23 31 40 44 + 5; 1 12 19 28 33 37 45 + 3")]
+        [InlineData("Australia.SaturdayLotto", "australia-saturday-lotto 1 20:00 2,9,17,23,31,40 5,8|australia-saturday-lotto 400 20:00 1,12,19,28,33,37 3,6", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Australia.WednesdayLotto", "australia-wednesday-lotto 1 20:00 2,9,17,23,31,40 5,8|australia-wednesday-lotto 400 20:00 1,12,19,28,33,37 3,6", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Canada.Lotto", "canada-6-49 1 20:00 2,9,17,23,31,40 5|canada-6-49 400 20:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Europe.EuroMillions", "euromillions 1 20:00 2,9,17,23,31 5,8|euromillions 400 20:00 1,12,19,28,33 3,6", "2 9 17 23 31 + 5; 1 12 19 28 33 + 3")]
+        [InlineData("Germany.Lotto", "german-lotto 1 20:00 2,9,17,23,31,40 5|german-lotto 400 20:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Ireland.Lotto", "irish-lotto 1 20:00 2,9,17,23,31,40 5|irish-lotto 400 20:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Ireland.DailyMillion", "irish-daily-million 1 14:00 2,9,17,23,31,40 5|irish-daily-million 1 21:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Ireland.DailyMillionPlus", "irish-daily-million-plus 1 14:00 2,9,17,23,31,40 5|irish-daily-million-plus 1 21:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("Italy.SuperEnalotto", "superenalotto 1 20:00 2,9,17,23,31,40 5,8|superenalotto 400 20:00 1,12,19,28,33,37 3,6", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("SouthAfrica.Lotto", "south-africa-lotto 1 20:00 2,9,17,23,31,40 5|south-africa-lotto 400 20:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("SouthAfrica.Powerball", "south-africa-powerball 1 20:00 2,9,17,23,31 5|south-africa-powerball 400 20:00 1,12,19,28,33 3", "2 9 17 23 31 + 5; 1 12 19 28 33 + 3")]
+        [InlineData("Spain.ElGordo", "el-gordo 1 20:00 2,9,17,23,31 5|el-gordo 400 20:00 1,12,19,28,33 3", "2 9 17 23 31 + 5; 1 12 19 28 33 + 3")]
+        [InlineData("UK.Lotto", "uk-lotto 1 20:00 2,9,17,23,31,40 5|uk-lotto 400 20:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("UK.Thunderball", "thunderball 1 20:00 2,9,17,23,31 5|thunderball 400 20:00 1,12,19,28,33 3", "2 9 17 23 31 + 5; 1 12 19 28 33 + 3")]
+        [InlineData("UK.UK_49s", "uk49s-lunchtime 1 12:49 2,9,17,23,31,40 5|uk49s-teatime 1 17:49 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("USA.California_SuperLotto", "california-superlotto 1 20:00 2,9,17,23,31 5|california-superlotto 400 20:00 1,12,19,28,33 3", "2 9 17 23 31 + 5; 1 12 19 28 33 + 3")]
+        [InlineData("USA.Illinois_Lotto", "illinois-lotto 1 20:00 2,9,17,23,31,40 5|illinois-lotto 400 20:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("USA.MegaMillions", "mega-millions 1 20:00 2,9,17,23,31 5|mega-millions 400 20:00 1,12,19,28,33 3", "2 9 17 23 31 + 5; 1 12 19 28 33 + 3")]
+        [InlineData("USA.NewYork_Lotto", "new-york-lotto 1 20:00 2,9,17,23,31,40 5|new-york-lotto 400 20:00 1,12,19,28,33,37 3", "2 9 17 23 31 40 + 5; 1 12 19 28 33 37 + 3")]
+        [InlineData("USA.Powerball", "powerball 1 20:00 2,9,17,23,31 5|powerball 400 20:00 1,12,19,28,33 3", "2 9 17 23 31 + 5; 1 12 19 28 33 + 3")]
+        public void LottoNumbersYears(string lottery, string draws, string expected)
+        {
+            Assert.Equal(expected, Read(lottery, draws));
+        }
+
+        [Fact]
+        public void LottoNumbersDateWithoutDrawFails()
+        {
+            Assert.Throws<ApplicationException>(() => Read("UK.Lotto", "uk-lotto 1 20:00 1,2,3,4,5,6 7|P3 2 20:00 1,2,3"));
+        }
+
+        [Fact]
+        public void DailyMillionParseWebSiteReadsOlderResultsTable()
+        {
+            DailyMillion lottery = new DailyMillion { Tag = new Hashtable(), WebSiteContent = "<table><tr><th>Draw</th><th>Numbers</th></tr>"
+                + "<tr><td id=\"result-2014-01-04\">2:00pm</td><tr align=\"center\"><td>1</td><td>2</td><td>3</td><td>4</td><td>5</td><td>6</td><td>7</td></tr>"
+                + "<tr><td id=\"result-2014-01-04\">9:00pm</td><tr align=\"center\"><td>11</td><td>12</td><td>13</td><td>14</td><td>15</td><td>16</td><td>17</td></tr>"
+                + "<tr><td id=\"result-2014-01-02\"></td><tr align=\"center\"><td>21</td><td>22</td><td>23</td><td>24</td><td>25</td><td>26</td><td>27</td></tr></table>" };
+
+            lottery.ParseWebSite();
+
+            Assert.Equal("1,2,3,4,5,6-7", ((Hashtable)lottery.Tag)["2014-01-04 2:00"]);
+            Assert.Equal("11,12,13,14,15,16-17", ((Hashtable)lottery.Tag)["2014-01-04 9:00"]);
+            Assert.Equal("21,22,23,24,25,26-27", ((Hashtable)lottery.Tag)["2014-01-02"]);
         }
 
         [Fact]

@@ -312,28 +312,35 @@ namespace Update.AutoUpdate
                 dateString = date.ToString("yyyy-MM-dd");
 
                 string[] entries = record.Split(new string[] { "ball " }, StringSplitOptions.RemoveEmptyEntries);
-                // Balls 1 to 6 form the comma-separated main part, and ball 7 is added as
-                // "@colour#number". colour is never assigned in this method, so the bonus is
-                // stored with an empty name. Only rows with seven or more balls are stored, and a
-                // repeated key throws from Hashtable.Add.
+                // Balls 1 to mainNumbersCount form the comma-separated main part, and the ball
+                // after them is added as "@colour#number". colour is never assigned in this
+                // method, so the bonus is stored with an empty name. With drawTwicePerDay the
+                // earlier draw of a date, read first, is stored under "-1" and the later under
+                // "-2". A repeated key throws from Hashtable.Add.
                 for (int j = 1; j < entries.Length; j++)//Startuje od 1 bo pierwszy element to nie numer.
                 {
                     number = entries[j].Substring(entries[j].IndexOf(">") + 1);
                     number = number.Substring(0, number.IndexOf("<"));
 
                     // liczby bonusowe
-                    if (j == 7)
+                    if (j == mainNumbersCount + 1)
                     {
                         numbers.Append("@");
 
                         numbers.Append(colour.ToLower() + "#" + number.ToString());
 
+                        if (drawTwicePerDay)
+                        {
+                            dateString += table.ContainsKey(drawIdentifier + dateString + "-1") ? "-2" : "-1";
+                        }
+
                         table.Add(drawIdentifier + dateString, numbers.ToString());
                         numbers.Clear();
+                        break;
                     }
                     else
                     {
-                        if (j > 1 && j < 7) // pierwsza liczba, potem wszystkie pozostałe
+                        if (j > 1) // pierwsza liczba, potem wszystkie pozostałe
                         {
                             numbers.Append(",");
                         }
@@ -357,8 +364,8 @@ namespace Update.AutoUpdate
         }
 
         /// <summary>
-        /// bonus1 is set only when a bonus part exists, and only from the first bonus entry, which
-        /// must contain "#".
+        /// bonus1 is set only when a bonus part exists, and only from the first bonus entry: the
+        /// number after its "#".
         /// </summary>
         public List<int> GetTagHashtableNumbersFromValue(string numbersValue, bool withBonus1, ref int bonus1)
         {
@@ -388,12 +395,12 @@ namespace Update.AutoUpdate
             {
                 bonus1Info = bonusNumbers[0].Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
                 bonus2Info = bonusNumbers[1].Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
-                bonus1 = int.Parse(bonus1Info[1]);
+                bonus1 = int.Parse(bonus1Info[bonus1Info.Length - 1]);
             }
             else if (bonusNumbers.Length == 1)
             {
                 bonus1Info = bonusNumbers[0].Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
-                bonus1 = int.Parse(bonus1Info[1]);
+                bonus1 = int.Parse(bonus1Info[bonus1Info.Length - 1]);
             }
 
             return numbers;
