@@ -123,6 +123,18 @@ def lottonumbers(game, year):
         for d in reversed(draws(game)) if d.when.year == int(year)) + "</tbody></table>\n"
 
 
+def thelotter(query):
+    """The draw list of a lottery (game: its id), or the result page of one of its draws, numbered
+    from 1001 on, oldest first: its main balls, the first bonus, then the second one."""
+    listed = draws(query["id"][0])
+    if "DrawNumber" not in query:
+        return "<select name=\"DrawNumber\">\n" + "".join('<option value="%d">%d %s</option>\n' % (
+            1001 + i, d.when.day, d.when.strftime("%b  %Y")) for i, d in enumerate(listed)) + "</select>\n"
+    d = listed[int(query["DrawNumber"][0]) - 1001]
+    return "<div>%s%s</div>\n" % ("".join('<span class="winningYellow1">%d</span>' % n for n in d.main), "".join(
+        ('<span class="winningBlue1">%d</span>', '<td nowrap="">%d</td>')[i] % n for i, n in enumerate(d.bonus[:2])))
+
+
 def render(host, path, query, form):
     parts = path.split("/")
     if host == "lotto-centrum.com" and parts[2:] == ["wyniki"]:
@@ -143,6 +155,8 @@ def render(host, path, query, form):
         return state_nj()
     if host == "uk.lottonumbers.com" and parts[2] == "results":
         return lottonumbers(parts[1], parts[3])
+    if host == "www.thelotter.com" and path == "/LotteryResults.aspx":
+        return thelotter(query)
     return None
 
 

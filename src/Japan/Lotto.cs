@@ -85,6 +85,8 @@ namespace Update.AutoUpdate.Lotteries.Japan
 
         public override void CustomAction()
         {
+            TheLotterLotteryId = 142;
+            DownloadDrawIdentifiersFromTheLotter();
         }
     }
 }

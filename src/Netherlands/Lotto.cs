@@ -89,6 +89,8 @@ namespace Update.AutoUpdate.Lotteries.Netherlands
 
         public override void CustomAction()
         {
+            TheLotterLotteryId = 86;
+            DownloadDrawIdentifiersFromTheLotter();
         }
     }
 }

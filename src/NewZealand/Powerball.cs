@@ -91,10 +91,12 @@ namespace Update.AutoUpdate.Lotteries.NewZealand
         }
 
         /// <summary>
-        /// No extra download is needed; the draw number comes from GetTagHashtableValue.
+        /// Fills Tag with the draw numbers that GetTagHashtableValue looks up.
         /// </summary>
         public override void CustomAction()
         {
+            TheLotterLotteryId = 116;
+            DownloadDrawIdentifiersFromTheLotter();
         }
     }
 }

@@ -406,18 +406,87 @@ namespace Update.AutoUpdate
             return numbers;
         }
 
+        /// <summary>
+        /// The result page of the draw number that Tag holds for CurrentDrawingDateTime, under its
+        /// en-US "d MMM  yyyy" key; "" while TheLotterLotteryId is unset.
+        /// </summary>
         public string CreateTheLotterWebAddress()
         {
-            return "";
+            if (TheLotterLotteryId == int.MinValue)
+            {
+                return "";
+            }
+
+            string dateIdentifier = CurrentDrawingDateTime.ToString("d MMM  yyyy", new CultureInfo("en-US"));
+            string numberIdentifier = GetTagHashtableValue(dateIdentifier);
+
+            if (string.IsNullOrEmpty(numberIdentifier))
+            {
+                throw new ApplicationException("Cannot find lottery result: " + dateIdentifier);
+            }
+
+            return string.Format("http://www.thelotter.com/LotteryResults.aspx?pageId=7&id={0}&DrawNumber={1}", TheLotterLotteryId, numberIdentifier);
         }
 
+        /// <summary>
+        /// Puts into Tag a table from each draw's date, as the page lists it ("d MMM  yyyy"), to its
+        /// draw number: each draw is an option such as &lt;option value="1219009"&gt;5 Mar  2014&lt;/option&gt;.
+        /// </summary>
         public void DownloadDrawIdentifiersFromTheLotter()
         {
+            Hashtable table = new Hashtable();
+
+            DownloadWebPage(string.Format("http://www.thelotter.com/LotteryResults.aspx?pageId=7&id={0}", TheLotterLotteryId));
+
+            // Piece 0 is the text before the first option.
+            string[] options = WebSiteContent.Split(new string[] { "<option value=\"" }, StringSplitOptions.None);
+            for (int i = 1; i < options.Length; i++)
+            {
+                string date = options[i].Substring(options[i].IndexOf(">") + 1);
+                table.Add(date.Substring(0, date.IndexOf("<")), options[i].Substring(0, options[i].IndexOf("\"")));
+            }
+
+            Tag = table;
         }
 
+        /// <summary>
+        /// Reads the first line holding "winningYellow1" balls: mainNumbersCount main numbers, the
+        /// "winningBlue1" ball as the first bonus, and the second bonus 8 characters past the
+        /// "wrap=" after it. A number is one digit when markup follows that digit, otherwise two.
+        /// </summary>
         public void ParseTheLotterSite(int mainNumbersCount, bool isBonus1, bool isBonus2)
         {
-            throw new ApplicationException("Unable to parse lottery results - TLC code.");
+            foreach (string line in WebSiteContentLines)
+            {
+                if (line.Contains("winningYellow1"))
+                {
+                    string[] nums = line.Substring(line.IndexOf("winningYellow1")).Split(new string[] { "winningYellow1" }, StringSplitOptions.RemoveEmptyEntries);
+                    string numStr = string.Empty;
+
+                    for (int i = 0; i < mainNumbersCount; i++)
+                    {
+                        numStr = nums[i].Substring(nums[i].IndexOf(">") + 1);
+                        CurrentNumbers.Add(int.Parse(numStr.Substring(0, numStr[1] == '<' ? 1 : 2)));
+                    }
+
+                    if (isBonus1)
+                    {
+                        numStr = line.Substring(line.IndexOf("winningBlue1"));
+                        numStr = numStr.Substring(numStr.IndexOf(">") + 1);
+                        BonusNumber1 = int.Parse(numStr.Substring(0, numStr[1] == '<' ? 1 : 2));
+                    }
+
+                    if (isBonus2)
+                    {
+                        numStr = numStr.Substring(numStr.IndexOf("wrap=") + 8);
+                        BonusNumber2 = int.Parse(numStr.Substring(0, numStr[1] == '<' ? 1 : 2));
+                    }
+
+                    return;
+                }
+            }
+
+            throw new ApplicationException("Incorrect page to parse.");
         }
         #endregion ******* public methods
 
