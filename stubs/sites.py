@@ -184,7 +184,7 @@ class Handler(http.server.BaseHTTPRequestHandler):
     def answer(self, body):
         address = urllib.parse.urlsplit(self.origin + self.path)
         page = render(address.hostname, address.path, urllib.parse.parse_qs(address.query), urllib.parse.parse_qs(body))
-        data = (page if page is not None else "Not Found").encode("utf-8")
+        data = ("<html><body>\n%s</body></html>\n" % page if page is not None else "Not Found").encode("utf-8")
         self.send_response(200 if page is not None else 404)
         self.send_header("Content-Type", "text/html; charset=utf-8")
         self.send_header("Content-Length", str(len(data)))
