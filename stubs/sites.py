@@ -54,7 +54,8 @@ def lotto_centrum(game, form):
         return "".join('<div onclick="wyniki_ekstrapensja(%s)"><h3>Ekstra Pensja</h3><ul>%s</ul></div>\n'
                        % (d.when.strftime("%d.%m.%Y"), items(d.main + d.bonus)) for d in month(game))
     return '<TABLE border="0"><tr><th>Losowanie</th></tr></TABLE>\n' + "".join(
-        '<p>Eurojackpot %s</p><ul class="ball">%s</ul>\n' % (d.when.strftime("%d.%m.%Y"), items(d.main + d.bonus)) for d in month(game))
+        '<p>Eurojackpot %s</p><ul class="ball">%s%s</ul>\n' % (d.when.strftime("%d.%m.%Y"), "".join("<li> %d</li>" % n for n in d.main),
+                                                                 "".join('<li class="small"> %d</li>' % n for n in d.bonus)) for d in month(game))
 
 
 def wynikilotto(game, day):
@@ -87,7 +88,7 @@ def lottolore(page):
     """A month of Quebec Banco: pqbanco.html is this month, pqbnMMyy.html another one."""
     month = datetime.date.today().strftime("%m%y") if page == "pqbanco.html" else page[4:8]
     return '<table border="1"><tr align="center"><th>Date</th><th>Numbers</th></tr>\n' + "".join(
-        '<tr align="center"><td>%s</td><td><b>%s</b></td></tr>\n' % (d.when.strftime("%-d %b %Y"), " ".join(map(str, d.main)))
+        '<tr align="center"><td>%s</td><td><b>%s</b></td></tr>\n' % (d.when.strftime("%-d %b %y"), " ".join(map(str, d.main)))
         for d in draws("banco") if d.when.strftime("%m%y") == month) + "</table>\n"
 
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Example;
@@ -120,6 +121,48 @@ namespace Update.Tests
 
             Assert.Equal("21 22 23 24 25 26 27 28 29 30 31 32 33 34 35 36 37 38 39 70", Program.Draw(update, new DateTime(2026, 12, 12, 20, 0, 0)));
             Assert.Equal("1 2 3 4 5 6 7 8 9 10 11 12 13 14 15 16 17 18 19 20", Program.Draw(update, new DateTime(2026, 12, 12, 12, 0, 0)));
+        }
+
+        [Fact]
+        public void FranceKenoReadsTheFileThatItsSettingNames()
+        {
+            File.WriteAllLines("keno.csv", new[] { "date,tirage,boules", "3/2/2026,soir,1,2,3,4,5,6,7,8,9,10,11,12,13,14,15,16,17,18,19,20" });
+            Environment.SetEnvironmentVariable("FRANCE_KENO_CSV", "keno.csv");
+            try
+            {
+                AutoUpdateBase update = Program.Create("France.Keno");
+                update.CustomAction();
+                Assert.Equal("1 2 3 4 5 6 7 8 9 10 11 12 13 14 15 16 17 18 19 20", InPolish(() => Program.Draw(update, new DateTime(2026, 2, 3, 20, 0, 0))));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("FRANCE_KENO_CSV", null);
+            }
+        }
+
+        /// <summary>
+        /// The pages write US and English dates, whatever the culture the host program runs in.
+        /// </summary>
+        [Theory]
+        [InlineData("USA.NewJersey_Cash5", "cash5 1 22:57 5,11,19,23,42", "5 11 19 23 42")]
+        [InlineData("Canada.QuebecBanco", "banco 0 20:00 7,14,16,17,18,25", "7 14 16 17 18 25")]
+        public void UsDatesUnderPolishCulture(string lottery, string draws, string expected)
+        {
+            Assert.Equal(expected, InPolish(() => Read(lottery, draws)));
+        }
+
+        private static string InPolish(Func<string> read)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pl-PL");
+            try
+            {
+                return read();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Theory]

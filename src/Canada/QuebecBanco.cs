@@ -1,6 +1,7 @@
 using Classes.Lotteries.Helpers;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Update.AutoUpdate;
 
@@ -33,8 +34,8 @@ namespace Update.AutoUpdate.Lotteries.Canada
             tmpLine = tmpLine.Substring(0, tmpLine.IndexOf("</table>"));
 
             tmpLine = tmpLine.Substring(tmpLine.IndexOf("<tr align=\"center\">"));
-            // The date uses the current culture's month names and a four-digit year.
-            string identifier = CurrentDrawingDateTime.ToString("d MMM yyyy");
+            // The date uses English month names and a two-digit year, as in the sample.
+            string identifier = CurrentDrawingDateTime.ToString("d MMM yy", CultureInfo.InvariantCulture);
             string[] myStringSeparators = tmpLine.Split(new string[] { "<tr align=\"center\">" }, StringSplitOptions.RemoveEmptyEntries);
 
             // Piece 0 comes before the first data row and is skipped.

@@ -122,7 +122,7 @@ namespace Update.AutoUpdate.Lotteries.Europe
                     // <li> 1</li><li> 21</li><li> 24</li><li> 42</li><li> 45</li><li class="small"> 1</li><li class="small"> 3</li>
                     contentPart = contentPart.Substring(contentPart.IndexOf("<li>"));
 
-                    string[] numbers = contentPart.Substring(0, contentPart.IndexOf("</ul>")).Split(new string[] { "<li>" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] numbers = contentPart.Substring(0, contentPart.IndexOf("</ul>")).Split(new string[] { "<li>", "<li class=\"small\">" }, StringSplitOptions.RemoveEmptyEntries);
                     string number = string.Empty;
 
                     // Items 0 to 4 are the five main numbers; items 5 and 6 are the two bonus
@@ -147,11 +147,11 @@ namespace Update.AutoUpdate.Lotteries.Europe
                     myStringBuilder.Append("@");
                     // The stored value looks like "1,21,24,42,45@1,3", with the main numbers
                     // before "@" and the bonus numbers after it.
-                    myStringBuilder.Append(numbers[5]);
+                    myStringBuilder.Append(numbers[5].Split('<')[0].Trim());
 
                     // Splitter between numbers
                     myStringBuilder.Append(",");
-                    myStringBuilder.Append(numbers[6]);
+                    myStringBuilder.Append(numbers[6].Split('<')[0].Trim());
 
                     myHashtable.Add(dateWithIdentifier, myStringBuilder.ToString());
                 }

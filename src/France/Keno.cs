@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace Update.AutoUpdate.Lotteries.France
@@ -17,9 +18,9 @@ namespace Update.AutoUpdate.Lotteries.France
         public override void CustomAction()
         {
             List<string> resultList = new List<string>();
-            // The results come from a local CSV file rather than a download; a missing file throws
-            // here.
-            using (StreamReader sr = new StreamReader("C:\\_My Docs\\B\\f_keno\\f.csv"))
+            // The results come from a local CSV file rather than a download: the one that the
+            // FRANCE_KENO_CSV environment variable names, else this path; a missing file throws here.
+            using (StreamReader sr = new StreamReader(Environment.GetEnvironmentVariable("FRANCE_KENO_CSV") ?? "C:\\_My Docs\\B\\f_keno\\f.csv"))
             {
                 bool firstLine = false;
                 while (sr.Peek() >= 0)
@@ -46,10 +47,10 @@ namespace Update.AutoUpdate.Lotteries.France
         {
             // Four date forms, with and without leading zeros, match however the file writes day
             // and month.
-            string identifier1 = CurrentDrawingDateTime.ToString("d/MM/yyyy");
-            string identifier2 = CurrentDrawingDateTime.ToString("d/M/yyyy");
-            string identifier3 = CurrentDrawingDateTime.ToString("dd/M/yyyy");
-            string identifier4 = CurrentDrawingDateTime.ToString("dd/MM/yyyy");
+            string identifier1 = CurrentDrawingDateTime.ToString("d/MM/yyyy", CultureInfo.InvariantCulture);
+            string identifier2 = CurrentDrawingDateTime.ToString("d/M/yyyy", CultureInfo.InvariantCulture);
+            string identifier3 = CurrentDrawingDateTime.ToString("dd/M/yyyy", CultureInfo.InvariantCulture);
+            string identifier4 = CurrentDrawingDateTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             // A 12:00 draw matches "midi" rows and any other hour matches "soir" rows.
             if (CurrentDrawingDateTime.Hour == 12)

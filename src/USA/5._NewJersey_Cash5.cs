@@ -1,5 +1,6 @@
 using Update.AutoUpdate;
 using System;
+using System.Globalization;
 
 namespace Update.AutoUpdate.Lotteries.USA
 {
@@ -18,9 +19,8 @@ namespace Update.AutoUpdate.Lotteries.USA
 
         public override void ParseDrawingNumbers()
         {
-            // Produces the US date form used in the page, such as "03/04/2017". The Replace covers
-            // cultures whose date separator is "-".
-            string dateToFind = CurrentDrawingDateTime.ToString("MM/dd/yyyy");
+            // Produces the US date form used in the page, such as "03/04/2017", in any culture.
+            string dateToFind = CurrentDrawingDateTime.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             dateToFind = dateToFind.Replace("-", "/");
 
             foreach (string line in WebSiteContentLines)
