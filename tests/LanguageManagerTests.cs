@@ -20,6 +20,12 @@ namespace Update.Tests
         }
 
         [Fact]
+        public void FindsFormByNameWithOneMoreCharacter()
+        {
+            Assert.Equal("Wyniki losowań", _manager.Current.GetValue("MainForm1", "Text"));
+        }
+
+        [Fact]
         public void InsertsValuesInPlaceholders()
         {
             Assert.Equal("Znaleziono 3 z 6", _manager.Current.GetValue("MainForm", "FoundDraws", 3, 6));

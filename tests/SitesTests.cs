@@ -201,6 +201,18 @@ namespace Update.Tests
         }
 
         [Fact]
+        public void LottoNumbersRowWithoutBonusIsNotCarriedOver()
+        {
+            DateTime date = DateTime.Today.AddHours(20);
+            File.WriteAllLines(Environment.GetEnvironmentVariable("LOTTERY_DRAWS"), new[] { "german-lotto " + date.AddDays(-1).ToString("yyyy-MM-dd") + " 20:00 1,2,3,4,5,6",
+                "german-lotto " + date.ToString("yyyy-MM-dd") + " 20:00 2,9,17,23,31,40 5" });
+            AutoUpdateBase update = Program.Create("Germany.Lotto");
+            update.CustomAction();
+
+            Assert.Equal("2 9 17 23 31 40 + 5", Program.Draw(update, date));
+        }
+
+        [Fact]
         public void DailyMillionParseWebSiteReadsOlderResultsTable()
         {
             DailyMillion lottery = new DailyMillion { Tag = new Hashtable(), WebSiteContent = "<table><tr><th>Draw</th><th>Numbers</th></tr>"

@@ -313,10 +313,11 @@ namespace Update.AutoUpdate
 
                 string[] entries = record.Split(new string[] { "ball " }, StringSplitOptions.RemoveEmptyEntries);
                 // Balls 1 to mainNumbersCount form the comma-separated main part, and the ball
-                // after them is added as "@colour#number". colour is never assigned in this
-                // method, so the bonus is stored with an empty name. With drawTwicePerDay the
-                // earlier draw of a date, read first, is stored under "-1" and the later under
-                // "-2". A repeated key throws from Hashtable.Add.
+                // after them is added as "@colour#number"; a row without that ball is not stored.
+                // colour is never assigned in this method, so the bonus is stored with an empty
+                // name. With drawTwicePerDay the earlier draw of a date, read first, is stored
+                // under "-1" and the later under "-2". A repeated key throws from Hashtable.Add.
+                numbers.Clear();
                 for (int j = 1; j < entries.Length; j++)//Startuje od 1 bo pierwszy element to nie numer.
                 {
                     number = entries[j].Substring(entries[j].IndexOf(">") + 1);

@@ -196,9 +196,7 @@ namespace Update.Languages
                 if (hn.Name.ToLower().Substring(0, hn.Name.Length - 1) == name)
                     return hn;
 
-                // The stored name is compared without lower-casing, so this branch matches only
-                // when that name is already lower-case.
-                if (name.Substring(0, name.Length - 1) == hn.Name)
+                if (name.Substring(0, name.Length - 1) == hn.Name.ToLower())
                     return hn;
             }
 
@@ -325,6 +323,7 @@ namespace Update.Languages
             Stream strm = asm.GetManifestResourceStream("Update.Languages.all.txt");
             StreamReader sr = new StreamReader(strm);
             string content = sr.ReadToEnd();
+            sr.Close();
 
             // Splitting only on Environment.NewLine means a resource saved with bare "\n" endings
             // stays a single line.
