@@ -21,7 +21,6 @@ namespace Update.AutoUpdate.Lotteries.USA
         {
             // Produces the US date form used in the page, such as "03/04/2017", in any culture.
             string dateToFind = CurrentDrawingDateTime.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-            dateToFind = dateToFind.Replace("-", "/");
 
             foreach (string line in WebSiteContentLines)
             {
