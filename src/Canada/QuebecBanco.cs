@@ -36,16 +36,16 @@ namespace Update.AutoUpdate.Lotteries.Canada
             tmpLine = tmpLine.Substring(tmpLine.IndexOf("<tr align=\"center\">"));
             // The date uses English month names and a two-digit year, as in the sample.
             string identifier = CurrentDrawingDateTime.ToString("d MMM yy", CultureInfo.InvariantCulture);
-            string[] myStringSeparators = tmpLine.Split(new string[] { "<tr align=\"center\">" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] rows = tmpLine.Split(new string[] { "<tr align=\"center\">" }, StringSplitOptions.RemoveEmptyEntries);
 
             // Piece 0 comes before the first data row and is skipped.
-            for (int i = 1; i < myStringSeparators.Length; i++)
+            for (int i = 1; i < rows.Length; i++)
             {
-                if (myStringSeparators[i].Contains(identifier))
+                if (rows[i].Contains(identifier))
                 {
                     // The numbers are taken from the last "<b>" in the matching row, up to the
                     // next tag.
-                    tmpLine = myStringSeparators[i].Substring(myStringSeparators[i].LastIndexOf("<b>") + 3);
+                    tmpLine = rows[i].Substring(rows[i].LastIndexOf("<b>") + 3);
                     tmpLine = tmpLine.Substring(0, tmpLine.IndexOf("<"));
                     List<int> resultList = GetNumbers(tmpLine);
 

@@ -22,11 +22,11 @@ namespace Update.AutoUpdate.Lotteries.Ireland
         {
             // The text from the first "<table" to the last "</table>" is taken; if either marker
             // is missing, Substring throws.
-            string s3 = WebSiteContent.Substring(WebSiteContent.IndexOf("<table"));
-            s3 = s3.Substring(0, s3.LastIndexOf("</table>"));
+            string tables = WebSiteContent.Substring(WebSiteContent.IndexOf("<table"));
+            tables = tables.Substring(0, tables.LastIndexOf("</table>"));
 
             // Splits by table rows
-            string[] rows = s3.Split(new string[] { "<tr>" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] rows = tables.Split(new string[] { "<tr>" }, StringSplitOptions.RemoveEmptyEntries);
             string[] cols;
             int myIndexValue = int.MinValue;
             string myIdentifierValue = string.Empty;

@@ -31,20 +31,16 @@ namespace Update.AutoUpdate.Lotteries.Japan
 
         public override void ParseDrawingNumbers()
         {
-            string myLine = string.Empty;
-
             foreach (string line in WebSiteContentLines)
             {
-                myLine = line;
-
                 // Parsing stops at the first line that carries "winningYellow1"; later matching
                 // lines are never read.
-                if (myLine.Contains("winningYellow1"))
+                if (line.Contains("winningYellow1"))
                 {
-                    string[] myStringSeparators = myLine.Substring(myLine.IndexOf("winningYellow1")).Split(new string[] { "winningYellow1" }, StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 0; i < myStringSeparators.Length; i++)
+                    string[] balls = line.Substring(line.IndexOf("winningYellow1")).Split(new string[] { "winningYellow1" }, StringSplitOptions.RemoveEmptyEntries);
+                    for (int i = 0; i < balls.Length; i++)
                     {
-                        string numberString = myStringSeparators[i].Substring(myStringSeparators[i].IndexOf(">") + 1);
+                        string numberString = balls[i].Substring(balls[i].IndexOf(">") + 1);
 
                         // A number is one digit if the second character is '<', otherwise its
                         // first two characters; wider values would be truncated.
@@ -59,7 +55,7 @@ namespace Update.AutoUpdate.Lotteries.Japan
 
                         // The bonus number is read from the text after the last main number, so
                         // "winningBlue1" must follow it on the same line.
-                        if (myStringSeparators.Length - 1 == i)
+                        if (balls.Length - 1 == i)
                         {
                             string bonusNumberString = numberString.Substring(numberString.IndexOf("winningBlue1"));
                             bonusNumberString = bonusNumberString.Substring(bonusNumberString.IndexOf(">") + 1);

@@ -33,20 +33,16 @@ namespace Update.AutoUpdate.Lotteries.Netherlands
 
         public override void ParseDrawingNumbers()
         {
-            string myLine = string.Empty;
-
             foreach (string line in WebSiteContentLines)
             {
-                myLine = line;
-
                 // Only the first line containing "winningYellow1" is parsed; any later ones are
                 // ignored.
-                if (myLine.Contains("winningYellow1"))
+                if (line.Contains("winningYellow1"))
                 {
-                    string[] myStringSeparators = myLine.Substring(myLine.IndexOf("winningYellow1")).Split(new string[] { "winningYellow1" }, StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 0; i < myStringSeparators.Length; i++)
+                    string[] balls = line.Substring(line.IndexOf("winningYellow1")).Split(new string[] { "winningYellow1" }, StringSplitOptions.RemoveEmptyEntries);
+                    for (int i = 0; i < balls.Length; i++)
                     {
-                        string numberString = myStringSeparators[i].Substring(myStringSeparators[i].IndexOf(">") + 1);
+                        string numberString = balls[i].Substring(balls[i].IndexOf(">") + 1);
 
                         // Each value is read as one or two digits: one digit when the next
                         // character is '<', otherwise two; values of three or more digits would be
@@ -62,7 +58,7 @@ namespace Update.AutoUpdate.Lotteries.Netherlands
 
                         // The bonus marker is searched for only after the last main number, so it
                         // must appear later on the same line.
-                        if (i == (myStringSeparators.Length - 1))
+                        if (i == (balls.Length - 1))
                         {
                             string bonusNumberString = numberString.Substring(numberString.IndexOf("winningBlue1"));
                             bonusNumberString = bonusNumberString.Substring(bonusNumberString.IndexOf(">") + 1);

@@ -47,20 +47,20 @@ namespace Update.AutoUpdate.Lotteries.Norway
         public override void ParseDrawingNumbers()
         {
             // "14-08-13"
-            string myDateIdentifier2 = CurrentDrawingDateTime.ToString("dd-MM-yy");
+            string myDateIdentifier = CurrentDrawingDateTime.ToString("dd-MM-yy");
             // The page must contain the draw date as "dd-MM-yy"; if it is absent, IndexOf returns
             // -1 and Substring throws.
-            string tmpLine = WebSiteContent.Substring(WebSiteContent.IndexOf(myDateIdentifier2));
+            string tmpLine = WebSiteContent.Substring(WebSiteContent.IndexOf(myDateIdentifier));
             // The date's block ends at the first "</div></div>" and is split on "liczba"; element
             // 0 is the text before the first number.
-            string[] myStringSeparators = tmpLine.Substring(0, tmpLine.IndexOf("</div></div>")).Split(new string[] { "liczba" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] numbers = tmpLine.Substring(0, tmpLine.IndexOf("</div></div>")).Split(new string[] { "liczba" }, StringSplitOptions.RemoveEmptyEntries);
             List<int> list = new List<int>();
             string numberString = string.Empty;
             // Only elements 1 to 6 are read, so the block must hold at least six numbers or
             // indexing throws.
             for (int i = 1; i <= 6; i++)
             {
-                numberString = myStringSeparators[i];
+                numberString = numbers[i];
 
                 numberString = numberString.Substring(numberString.IndexOf(">") + 1);
                 if (numberString.Contains("<"))
