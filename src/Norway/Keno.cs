@@ -18,7 +18,7 @@ namespace Update.AutoUpdate.Lotteries.Norway
             int variableDrawNumber = -1;
             // From the anchor onward the loop steps forward one day and one draw at a time; for
             // 2013-07-20 that gives 2080 + 5 = 2085.
-            if (DateGreaterOrEqualThanDate(drawingDateTime, myDate, false) == true)
+            if (DateGreaterOrEqualThanDate(drawingDateTime, myDate, false))
             {
                 variableDrawNumber = 1;
                 // The loop ends only when the dates match, so a draw date must be reachable by

@@ -77,7 +77,7 @@ namespace Update.AutoUpdate.Lotteries.Poland
             this.CurrentNumbers.AddRange(ln);
 
             // Piece 21 holds the bonus, wrapped in bold tags that are removed before parsing.
-            string bn = nums[21].ToString().Replace("<b>", "");
+            string bn = nums[21].Replace("<b>", "");
             bn = bn.Substring(0, bn.IndexOf("<"));
             this.BonusNumber1 = int.Parse(bn.Trim());
 

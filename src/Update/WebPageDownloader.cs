@@ -45,8 +45,6 @@ namespace Update
         {
             string pageContent = string.Empty;
 
-            // Disposing the client again inside the using block is harmless, since WebClient
-            // tolerates a second Dispose.
             using (WebClient client = new WebClient())
             {
                 client.Headers[HttpRequestHeader.UserAgent] = "Google Chrome\";v=\"117\", \"Not;A=Brand\";v=\"8\", \"Chromium\";v=\"117\"";
@@ -81,8 +79,6 @@ namespace Update
                 {
                     pageContent = client.DownloadString(Address);
                 }
-
-                client.Dispose();
             }
 
             return pageContent;

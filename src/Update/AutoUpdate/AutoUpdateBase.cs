@@ -375,7 +375,6 @@ namespace Update.AutoUpdate
             string[] mainNumbers;
             string[] bonusNumbers = new string[0];
             string[] bonus1Info = new string[0];
-            string[] bonus2Info = new string[0];
 
             if (items.Length == 2) // przypadek: "261,11,19,23,42@bonus,Red#04"
             {
@@ -395,7 +394,6 @@ namespace Update.AutoUpdate
             if (bonusNumbers.Length == 2)
             {
                 bonus1Info = bonusNumbers[0].Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
-                bonus2Info = bonusNumbers[1].Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
                 bonus1 = int.Parse(bonus1Info[bonus1Info.Length - 1]);
             }
             else if (bonusNumbers.Length == 1)
@@ -732,10 +730,6 @@ namespace Update.AutoUpdate
 
         public string GetCurrentDateString()
         {
-            CultureInfo culture = new CultureInfo("pl-PL", true);
-            DateTimeFormatInfo dtfi = culture.DateTimeFormat;
-            dtfi.ShortDatePattern = "yyyy-MM-dd";
-
             return DateTime.Now.ToString("yyyy-MM-dd");
         }
 
