@@ -5,8 +5,8 @@ namespace Update.AutoUpdate.Lotteries.USA
     public class Arizona_ThePick : AutoUpdateBase
     {
         /// <summary>
-        /// Uses the shared TheLotter address builder, which returns "", so DownloadWebPage fetches
-        /// nothing.
+        /// Uses the shared TheLotter address builder: the result page of the draw number listed for
+        /// the draw date.
         /// </summary>
         public override string CreateWebAddress(DateTime drawingDateTime)
         {
