@@ -336,7 +336,6 @@ namespace Update.AutoUpdate
                         }
 
                         table.Add(drawIdentifier + dateString, numbers.ToString());
-                        numbers.Clear();
                         break;
                     }
                     else
